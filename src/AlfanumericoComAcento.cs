@@ -1,0 +1,44 @@
+using System;
+using System.Text;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace ZALDENEX.Comum.Negocio.Dominio
+{
+	[Serializable]
+	public static class AlfanumericoComAcento
+	{
+		#region Métodos
+
+		/// <summary>
+		/// Keeps every Unicode letter or digit, accented ones included, and drops the rest; null
+		/// yields an empty string.
+		/// </summary>
+		public static String RemoveCaracteres(String str)
+		{
+			var sBuilder = new StringBuilder();
+			if (str != null)
+			{
+				foreach (var x in str)
+				{
+					if (Char.IsLetterOrDigit(x))
+					{
+						sBuilder.Append(x);
+					}
+				}
+			}
+
+			return sBuilder.ToString().Trim();
+		}
+
+		public static Boolean Validar(String s)
+		{
+			// Null or empty passes; otherwise only unaccented ASCII letters and digits match.
+			return String.IsNullOrEmpty(s) || Regex.IsMatch(s, "^[a-zA-Z0-9]+$");
+		}
+
+		#endregion
+
+
+	}
+}
