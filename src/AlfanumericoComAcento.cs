@@ -33,8 +33,9 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		public static Boolean Validar(String s)
 		{
-			// Null or empty passes; otherwise only unaccented ASCII letters and digits match.
-			return String.IsNullOrEmpty(s) || Regex.IsMatch(s, "^[a-zA-Z0-9]+$");
+			// Null or empty passes; otherwise every character must be a letter or digit, accented or
+			// not, as RemoveCaracteres keeps.
+			return String.IsNullOrEmpty(s) || s.All(Char.IsLetterOrDigit);
 		}
 
 		#endregion
