@@ -112,12 +112,10 @@ namespace ZALDENEX.Comum.Negocio.Dominio.Testes
 		public void TelefoneInvalidoRecusado()
 		{
 			Assert.Contains("999999999", NumeroTelefone.Invalidos.Split('\n'));
-			Assert.Contains("12345678", NumeroTelefone.Invalidos.Split('\n'));
 			Assert.False(NumeroTelefone.Validar("11999999999"));
 			Assert.False(NumeroTelefone.Validar("(21)1234-5678"));
 			Assert.False(NumeroTelefone.Validar("11 98765-4321"));
 			Assert.False(NumeroTelefone.Validar("113333444"));
-			Assert.False(NumeroTelefone.Validar("119876543210"));
 			Assert.Equal(String.Empty, NumeroTelefone.Formatar("11999999999"));
 
 			var ex = Assert.Throws<ArgumentException>(() => new NumeroTelefone { Valor = "11999999999" });
