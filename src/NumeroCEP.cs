@@ -70,7 +70,12 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 		/// </summary>
 		public String Formatar()
 		{
-			// Expects eight stored digits; throws on a null Valor.
+			if(Valor == null)
+			{
+				return string.Empty;
+			}
+
+			// Expects eight stored digits.
 			return string.Format("{0}-{1}", Valor.Substring(0, 5), Valor.Substring(5));
 		}
 

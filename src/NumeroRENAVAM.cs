@@ -95,8 +95,12 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 		/// </summary>
 		public String Formatar()
 		{
-			// Eleven digits split 10+1; otherwise assumes nine and splits 8+1. Throws if Valor is
-			// null.
+			if(Valor == null)
+			{
+				return string.Empty;
+			}
+
+			// Eleven digits split 10+1; otherwise assumes nine and splits 8+1.
 			if(Valor.Length == 11)
 			{
 				return string.Format("{0}-{1}", Valor.Substring(0, 10), Valor.Substring(10));

@@ -120,6 +120,11 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 		/// </summary>
 		public String Formatar()
 		{
+			if(Valor == null)
+			{
+				return string.Empty;
+			}
+
 			// Eleven digits means a nine-digit subscriber number, split 5+4; ten digits split 4+4.
 			if(Valor.Length == 11)
 			{

@@ -90,6 +90,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio.Testes
 
 			NumeroCEP vazio = " ";
 			Assert.True(vazio.Vazio);
+			Assert.Equal(String.Empty, vazio.Formatar());
 		}
 
 		#endregion
@@ -123,6 +124,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio.Testes
 
 			NumeroTelefone vazio = " ";
 			Assert.Null(vazio.Valor);
+			Assert.Equal(String.Empty, vazio.Formatar());
 		}
 
 		#endregion
@@ -151,6 +153,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio.Testes
 
 			var ex = Assert.Throws<ArgumentException>(() => new NumeroRENAVAM { Valor = "" });
 			Assert.Equal("Número de RENAVAM inválido", ex.Message);
+			Assert.Equal(String.Empty, new NumeroRENAVAM().Formatar());
 		}
 
 		#endregion
