@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Linq;
-using System.Text.RegularExpressions;
 
 namespace ZALDENEX.Comum.Negocio.Dominio
 {

@@ -132,9 +132,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 				return cep.Formatar();
 			}
 
-			var fail = string.Empty;
-
-			return fail;
+			return string.Empty;
 		}
 
 		#endregion

@@ -163,9 +163,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 				return cnpj.Formatar();
 			}
 
-			var fail = string.Empty;
-
-			return fail;
+			return string.Empty;
 		}
 
 		#endregion

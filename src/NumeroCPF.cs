@@ -146,8 +146,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 				return cpf.Formatar();
 			}
 
-			var fail = string.Empty;
-			return fail;
+			return string.Empty;
 		}
 
 		#endregion
