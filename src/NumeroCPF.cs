@@ -21,9 +21,9 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		#endregion
 
-		#region Properties
+		#region Propriedades
 
-		#region Value
+		#region Valor
 
 		/// <summary>
 		/// Valor do objeto de valor NumeroCPF
@@ -49,9 +49,9 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		#endregion
 
-		#region Methods
+		#region Métodos
 
-		#region Format
+		#region Formatar
 
 		/// <summary>
 		/// Formata o número do CPF
@@ -71,7 +71,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		#endregion
 
-		#region Remove Separators
+		#region Remover separadores
 
 		/// <summary>
 		/// Remove os caracteres separadores e deixa o CPF apenas com números
@@ -130,7 +130,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		#endregion
 
-		#region Format
+		#region Formatar
 
 		/// <summary>
 		/// Formata uma string de CPF no padrão do tipo 999.999.999-99

@@ -24,7 +24,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		#region Propriedades
 
-		#region Pad9Digitos
+		#region Padrao9Digitos
 
 		/// <summary>
 		/// Retorna um padrão de renavam com 9 dígitos
@@ -36,7 +36,7 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 
 		#endregion
 
-		#region Pad11Digitos
+		#region Padrao11Digitos
 
 		/// <summary>
 		/// Retorna um padrão de renavam com 11 dígitos
