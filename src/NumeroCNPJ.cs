@@ -76,9 +76,9 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 			}
 
 			// Parsing to Int64 drops leading zeros; the "0#" pattern pads back to 14 digits.
-			var nm = Convert.ToInt64(Valor);
+			var numero = Convert.ToInt64(Valor);
 
-			return string.Format(@"{0:0#\.###\.###\/####-##}", nm);
+			return string.Format(@"{0:0#\.###\.###\/####-##}", numero);
 		}
 
 		#endregion
@@ -113,36 +113,36 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 				return false;
 			}
 
-			var iv = cnpj.Substring(0, 12);
+			var baseCalculo = cnpj.Substring(0, 12);
 
 			// dígitos verificadores                                             
-			var d1 = 0;
+			var soma1 = 0;
 			var pesos1 = new[] { 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
 			for(var i = 0; i < 12; i++)
 			{
-				d1 += int.Parse(iv[i].ToString()) * pesos1[i];
+				soma1 += int.Parse(baseCalculo[i].ToString()) * pesos1[i];
 			}
 
 			// A remainder below 2 gives check digit 0; for example, a sum of 255 gives remainder 2
 			// and digit 9.
-			var resto = d1 % 11;
-			var dig1 = resto < 2 ? 0 : 11 - resto;
+			var resto = soma1 % 11;
+			var digito1 = resto < 2 ? 0 : 11 - resto;
 
 			// The first check digit joins the base so the second digit covers 13 positions.
-			iv = iv + dig1;
-			var d2 = 0;
+			baseCalculo = baseCalculo + digito1;
+			var soma2 = 0;
 
 			var pesos2 = new[] { 6, 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
 			for(var i = 0; i < 13; i++)
 			{
-				d2 += int.Parse(iv[i].ToString()) * pesos2[i];
+				soma2 += int.Parse(baseCalculo[i].ToString()) * pesos2[i];
 			}
 
-			resto = d2 % 11;
-			var dig2 = resto < 2 ? 0 : 11 - resto;
-			var nro = string.Format("{0}{1}", dig1, dig2);
+			resto = soma2 % 11;
+			var digito2 = resto < 2 ? 0 : 11 - resto;
+			var digitos = string.Format("{0}{1}", digito1, digito2);
 
-			return cnpj.EndsWith(nro);
+			return cnpj.EndsWith(digitos);
 		}
 
 		#endregion

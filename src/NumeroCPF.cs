@@ -64,9 +64,9 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 			}
 
 			// Leading zeros are lost on parsing and restored by the 11-position format pattern.
-			var nm = Convert.ToInt64(Valor);
+			var numero = Convert.ToInt64(Valor);
 
-			return string.Format(@"{0:0##\.###\.###-##}", nm);
+			return string.Format(@"{0:0##\.###\.###-##}", numero);
 		}
 
 		#endregion
@@ -96,36 +96,36 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 				return false;
 			}
 
-			var iDigitoUm = cpf.Substring(0, 9);
+			var baseCalculo = cpf.Substring(0, 9);
 
 			//dígitos verificadores 
-			var d1 = 0;
+			var soma1 = 0;
 
-			var digArray1 = new[] { 10, 9, 8, 7, 6, 5, 4, 3, 2 };
+			var pesos1 = new[] { 10, 9, 8, 7, 6, 5, 4, 3, 2 };
 			for(var i = 0; i < 9; i++)
 			{
-				d1 += int.Parse(iDigitoUm[i].ToString()) * digArray1[i];
+				soma1 += int.Parse(baseCalculo[i].ToString()) * pesos1[i];
 			}
 
 			// Remainder 0 or 1 gives digit 0; otherwise 11 minus the remainder, so a sum of 210
 			// gives remainder 1 and digit 0.
-			var resto = d1 % 11;
+			var resto = soma1 % 11;
 			var digito1 = resto < 2 ? 0 : 11 - resto;
 
 			// The second digit is computed over the nine base digits plus the first check digit.
-			iDigitoUm = iDigitoUm + digito1;
-			var d2 = 0;
-			var digArray2 = new[] { 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
+			baseCalculo = baseCalculo + digito1;
+			var soma2 = 0;
+			var pesos2 = new[] { 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
 			for(var i = 0; i < 10; i++)
 			{
-				d2 += int.Parse(iDigitoUm[i].ToString()) * digArray2[i];
+				soma2 += int.Parse(baseCalculo[i].ToString()) * pesos2[i];
 			}
 
-			resto = d2 % 11;
+			resto = soma2 % 11;
 			var digito2 = resto < 2 ? 0 : 11 - resto;
-			var strDigitos = string.Format("{0}{1}", digito1, digito2);
+			var digitos = string.Format("{0}{1}", digito1, digito2);
 
-			return cpf.EndsWith(strDigitos);
+			return cpf.EndsWith(digitos);
 		}
 
 		#endregion

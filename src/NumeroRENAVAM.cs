@@ -146,16 +146,16 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 				// A nine-digit value is padded to eleven so both lengths use the same weights.
 				renavam = renavam.PadLeft(11, '0');
 
-				var iDigitoUm = renavam.Substring(0, 10);
+				var baseCalculo = renavam.Substring(0, 10);
 
-				var d1 = 0;
-				int[] digitos = {3, 2, 9, 8, 7, 6, 5, 4, 3, 2};
+				var soma = 0;
+				int[] pesos = {3, 2, 9, 8, 7, 6, 5, 4, 3, 2};
 				for(var i = 0; i < 10; i++)
 				{
-					d1 += int.Parse(iDigitoUm[i].ToString(CultureInfo.InvariantCulture)) * digitos[i];
+					soma += int.Parse(baseCalculo[i].ToString(CultureInfo.InvariantCulture)) * pesos[i];
 				}
 
-				var resto = d1 % 11;
+				var resto = soma % 11;
 				// Only one check digit, the last character, is verified.
 				var digitoVer = resto < 2 ? 0 : (11 - resto);
 
