@@ -53,9 +53,9 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 			{
 				// Local part is either dotted unquoted atoms or a quoted string; the domain is an
 				// IPv4 literal in brackets or labels ending in a TLD of two or more letters.
-				var email_pattern = new Regex(@"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$");
+				var regex = new Regex(@"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$");
 
-				return email_pattern.IsMatch(email);
+				return regex.IsMatch(email);
 			}
 
 			return false;

@@ -117,13 +117,13 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 			var valorInt = (Int32?) campo;
 			// Decimal places are shown only when the value has a fraction; 3.00 gives "3", 3.5
 			// gives "3.50".
-			var valorDec = valorInt.HasValue && valorInt.Value != campo;
+			var temDecimais = valorInt.HasValue && valorInt.Value != campo;
 			if(valorInt == null)
 			{
 				return String.Empty;
 			}
 
-			return valorDec ? String.Format("{0:0.00}", campo.Value) : valorInt.Value.ToString();
+			return temDecimais ? String.Format("{0:0.00}", campo.Value) : valorInt.Value.ToString();
 		}
 
 		public static String FormataDecimal1Casa(Decimal? campo)
@@ -158,10 +158,10 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 			{
 				// Only positive values get "+"; zero gets no sign and negatives keep their own
 				// minus.
-				var valor = campo.Value > 0 ? "+" : "";
-				var valor1 = FormataDecimal(campo);
+				var sinal = campo.Value > 0 ? "+" : "";
+				var numero = FormataDecimal(campo);
 
-				return string.Format("{0}{1}", valor, valor1);
+				return string.Format("{0}{1}", sinal, numero);
 			}
 		}
 
