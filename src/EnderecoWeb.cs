@@ -66,9 +66,8 @@ namespace ZALDENEX.Comum.Negocio.Dominio
 			if(!string.IsNullOrWhiteSpace(url))
 			{
 				var regex = new Regex(@"^(((h|H?)(t|T?)(t|T?)(p|P?)(s|S?))\://)?(www.|[a-zA-Z0-9].)[a-zA-Z0-9\-\.]+\.[a-zA-Z]*$");
-				var match = regex.Match(url);
 
-				return (match.Success);
+				return regex.IsMatch(url);
 			}
 
 			return false;
